@@ -20,13 +20,13 @@ public class Misc
     binaryFormatter.Serialize(serializationStream, a_InData);
     byte[] buffer = new byte[(int) serializationStream.Position];
     *a_OutLen = (int) serializationStream.Position;
-    byte[] numArray = serializationStream.GetBuffer();
+    byte[] streamBuffer = serializationStream.GetBuffer();
     num1 = 0;
     if (0 < *a_OutLen)
     {
       do
       {
-        buffer[num1] = numArray[num1];
+        buffer[num1] = streamBuffer[num1];
         ++num1;
       }
       while (num1 < *a_OutLen);
