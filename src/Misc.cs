@@ -18,7 +18,7 @@ public class Misc
     MemoryStream serializationStream = new MemoryStream();
     *a_OutLen = 0;
     binaryFormatter.Serialize(serializationStream, a_InData);
-    byte[] buffer = new byte[(int) serializationStream.Position];
+    byte[] buffer = new byte[serializationStream.Position];
     *a_OutLen = (int) serializationStream.Position;
     byte[] streamBuffer = serializationStream.GetBuffer();
     num1 = 0;
